@@ -1,0 +1,19 @@
+using UnityEngine;
+
+
+public class PauseGameOnClick : MonoBehaviour
+{
+    public GameObject GamePausePanel;
+    public void PauseGame()
+    {
+        // Shows an interstitial advert, then stops the player by passing speed 0.
+        MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
+        GameObject playerErika = GameObject.FindGameObjectWithTag("Player");
+        float z = 0f;
+        // The player must have a component with GameSpeedControlFunction.
+        playerErika.SendMessage("GameSpeedControlFunction", z);
+        GamePausePanel.SetActive(true);
+        SoundManager.instance.PlaybuttonSound(SoundManager.instance.buttonClick);
+    }
+
+}
