@@ -2,11 +2,7 @@ using UnityEngine;
 
 public class AdsInitialization : MonoBehaviour {
 
-    /// <summary>
-    /// Written in lower case, this does not match Unity's Awake, so the engine never calls it and
-    /// the banner init and the interstitial loads inside it do not run.
-    /// </summary>
-    void awake()
+    void Awake()
 	{
 		MoPubAds.initBanner(MoPubAds._bannerAdUnitId, MoPubAdPosition.TopCenter);
 		MoPubAds.loadAd(MoPubAds._interstitialOnStartId);

@@ -66,6 +66,9 @@ public class CharacterAnimationTriggers : MonoBehaviour {
 	}
 
 	public void DisablingEnablingScript(int excluder) {
-
+		// Only the enemy at excluder is enabled; an index past the list leaves all disabled.
+		for (int i = 0; i < enemyList.Count; i++) {
+			enemyList [i].SetActive (i == excluder);
+		}
 	}
 }

@@ -111,6 +111,7 @@ public class RestartGameOnClick : MonoBehaviour {
         // The live score is stored before the checks so that they test this run's score instead of
         // an older stored value.
         PlayerPrefs.SetInt("score", ScoreCalculator.score);
+        continueScore = ScoreCalculator.score;
         if (counter == 1) {
             
             if (PlayerPrefs.GetInt("score",0)>=10)
@@ -222,8 +223,8 @@ func(20);
             }
         }
 
-        // This always runs. When every branch fell through to rewardedVideoTrue, it stores the
-        // continueScore left from an earlier call, and that can differ from the live score.
+        // This always runs. When every branch fell through to rewardedVideoTrue, it stores the live
+        // score, which the rewarded revive brings the runner back with.
         continueS = continueScore;
         PlayerPrefs.SetInt("score", continueS);
 

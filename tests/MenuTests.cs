@@ -30,4 +30,18 @@ public class MenuTests
         Play.Game();
         Assert.Equal(3, Play.Scene);
     }
+
+    [Fact]
+    public void AdsCreateTheBannerAndLoadBothInterstitialsBeforeShowingThem()
+    {
+        var output = Play.Start();
+        Example.Do("wait 2.1");
+        string log = output.ToString();
+        Assert.Contains("Ad banner: banner created at TopCenter", log);
+        Assert.Contains("Ad interstitial on start: loaded", log);
+        Assert.Contains("Ad interstitial on gameplay end: loaded", log);
+        Assert.Contains("Ad banner: shown\nAd interstitial on start: shown", log);
+        Play.Find("Ads").GetComponent<AdsInitialization>().adcall();
+        Assert.EndsWith("Ad banner: shown\n", output.ToString());
+    }
 }
