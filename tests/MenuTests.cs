@@ -44,4 +44,29 @@ public class MenuTests
         Play.Find("Ads").GetComponent<AdsInitialization>().adcall();
         Assert.EndsWith("Ad banner: shown\n", output.ToString());
     }
+
+    [Fact]
+    public void RateUsAndMoreAppsOpenTheStoreAndQuitEndsTheProgram()
+    {
+        var output = Play.Start();
+        Example.Do("wait 2.1");
+        Example.Do("click RateUs");
+        Example.Do("click MoreApps");
+        Assert.Contains("Open URL: https://play.google.com/store/apps/details?id=com.example.ninja.runner\nOpen URL: https://play.google.com/store/apps/developer?id=Example+Studio", output.ToString());
+        Assert.False(Engine.quit);
+        Example.Do("click Quit");
+        Assert.True(Engine.quit);
+    }
+
+    [Fact]
+    public void TheSoundPreferenceSilencesMusicAndButtons()
+    {
+        var output = Play.Start();
+        PlayerPrefs.SetInt("IsSoundOn", 0);
+        Example.Do("wait 2.1");
+        Example.Do("click Play");
+        Assert.True(AudioListener.pause);
+        Assert.Same(SoundManager.instance.bgSound, SoundManager.instance.background2D.clip);
+        Assert.DoesNotContain("Sound:", output.ToString());
+    }
 }

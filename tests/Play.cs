@@ -29,7 +29,18 @@ static class Play
         return output;
     }
 
+    // A scene of the few objects that a script no scene of the game holds needs.
+    public static StringWriter Build(Action build)
+    {
+        StringWriter output = Start();
+        Engine.buildList.Add(("Test", build));
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Test");
+        Engine.Frame();
+        return output;
+    }
+
     public static GameObject Find(string name) => Engine.objects.First(o => o.name == name);
+    public static string Label(string name) => Find(name).GetComponent<UnityEngine.UI.Text>().text;
     public static GameObject Runner => GameObject.FindGameObjectWithTag("Player");
     public static int Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex;
 }
