@@ -84,12 +84,14 @@ public static class Example
         return false;
     }
 
+    // The scene, time scale, labels, buttons, and where the runner, camera and track pieces are.
     public static string Status()
     {
         var active = Engine.objects.Where(o => o.activeInHierarchy).ToList();
         string labels = string.Join(", ", active.Select(o => o.GetComponent<Text>()).Where(t => t != null).Select(t => t.name + ":" + t.text.Trim()));
         string buttons = string.Join(", ", active.Where(o => o.GetComponent<Button>() != null).Select(o => o.name));
-        return "[" + SceneManager.GetActiveScene().name + "] time scale " + Time.timeScale + " | labels: " + labels + " | buttons: " + buttons;
+        string places = string.Join(", ", active.Where(o => o.tag == "Player" || o.tag == "MainCamera" || o.name == "TrackPiece(Clone)").Select(o => o.name + " " + o.transform.position));
+        return "[" + SceneManager.GetActiveScene().name + "] time scale " + Time.timeScale + " | labels: " + labels + " | buttons: " + buttons + " | at: " + places;
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, float z = 0, GameObject parent = null, string tag = "Untagged", bool active = true)
