@@ -14,6 +14,7 @@ using Object = UnityEngine.Object;
 public static class Example
 {
     static readonly Vector3 centre = new Vector3(400, 300, 0);
+    static readonly Dictionary<string, Vector3> swipes = new Dictionary<string, Vector3> { ["left"] = new Vector3(-200, 0, 0), ["right"] = new Vector3(200, 0, 0), ["up"] = new Vector3(0, 200, 0), ["down"] = new Vector3(0, -200, 0) };
 
     public static void Main()
     {
@@ -44,7 +45,6 @@ public static class Example
     {
         string[] words = line.Trim().Split(' ', 2);
         string argument = words.Length > 1 ? words[1].Trim() : "";
-        var swipes = new Dictionary<string, Vector3> { ["left"] = new Vector3(-200, 0, 0), ["right"] = new Vector3(200, 0, 0), ["up"] = new Vector3(0, 200, 0), ["down"] = new Vector3(0, -200, 0) };
         if (words[0] == "wait" && float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
         {
             for (int i = 0; i < Math.Round(seconds * 60) && !Engine.quit; i++) Engine.Frame();
@@ -140,7 +140,7 @@ public static class Example
 
     static void MainMenu()
     {
-        AdsInitialization ads = Make("Ads").AddComponent<AdsInitialization>();
+        Make("Ads").AddComponent<AdsInitialization>();
         LoadSceneOnClick menu = Make("Menu").AddComponent<LoadSceneOnClick>();
         menu.loadingIMG = Make("Loading");
         Button("Play", () => menu.LoadByIndex(2));

@@ -76,7 +76,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         static bool Live(MonoBehaviour behaviour) => behaviour.enabled && !behaviour.destroyed && behaviour.gameObject.activeInHierarchy;
-        internal static IEnumerable<Collider> Colliders() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+        internal static List<Collider> Colliders() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
 
         // Calls a method of that name with that many arguments, whatever its visibility.
         internal static bool Call(object target, string name, params object[] args)
@@ -150,7 +150,7 @@ namespace UnityEngine
         // Enter events for each pair of active colliders that has just begun to overlap.
         static void Contacts()
         {
-            var boxes = Colliders().ToList();
+            var boxes = Colliders();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)
