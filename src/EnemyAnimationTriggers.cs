@@ -20,34 +20,35 @@ public class EnemyAnimationTriggers : MonoBehaviour {
 
 		if(other.tag == "Player" && name == "EnemyAttackTrigger_0") {
 			StartCoroutine (EnablingDisabling_EnemyThrow (0));
-			// Deactivating the trigger object lets each trigger fire only once.
-			gameObject.SetActive (false);
+			// Switching off the trigger's collider lets each trigger fire only once; the object stays
+			// active so that the coroutine started on it can clear EnemyThrow.
+			GetComponent<Collider> ().enabled = false;
 		}
 		if(other.tag == "Player" && name == "EnemyAttackTrigger_1") {
 			StartCoroutine (EnablingDisabling_EnemyThrow (1));
-			gameObject.SetActive (false);
+			GetComponent<Collider> ().enabled = false;
 		}
 		if(other.tag == "Player" && name == "EnemyAttackTrigger_2") {
 			// Only enemy 2 has its animator speed reset to 1 before throwing.
 			enemy[2].GetComponent<Animator> ().speed = 1;
 			StartCoroutine (EnablingDisabling_EnemyThrow (2));
-			gameObject.SetActive (false);
+			GetComponent<Collider> ().enabled = false;
 		}
 		if(other.tag == "Player" && name == "EnemyAttackTrigger_3") {
 			StartCoroutine (EnablingDisabling_EnemyThrow (3));
-			gameObject.SetActive (false);
+			GetComponent<Collider> ().enabled = false;
 		}
 		if(other.tag == "Player" && name == "EnemyAttackTrigger_4") {
 			StartCoroutine (EnablingDisabling_EnemyThrow (4));
-			gameObject.SetActive (false);
+			GetComponent<Collider> ().enabled = false;
 		}
 		if(other.tag == "Player" && name == "EnemyAttackTrigger_5") {
 			StartCoroutine (EnablingDisabling_EnemyThrow (5));
-			gameObject.SetActive (false);
+			GetComponent<Collider> ().enabled = false;
 		}
 		if(other.tag == "Player" && name == "EnemyAttackTrigger_6") {
 			StartCoroutine (EnablingDisabling_EnemyThrow (6));
-			gameObject.SetActive (false);
+			GetComponent<Collider> ().enabled = false;
 		}
 
 

@@ -54,6 +54,7 @@ namespace UnityEngine
 
     public class Collider : Component
     {
+        public bool enabled = true;
         public bool isTrigger;
         public Vector3 size = Vector3.one;
 

@@ -76,7 +76,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         static bool Live(MonoBehaviour behaviour) => behaviour.enabled && !behaviour.destroyed && behaviour.gameObject.activeInHierarchy;
-        internal static List<Collider> Colliders() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+        internal static List<Collider> Colliders() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 
         // Calls a method of that name with that many arguments, whatever its visibility.
         internal static bool Call(object target, string name, params object[] args)
@@ -137,10 +137,10 @@ namespace UnityEngine
         }
 
         // Runs a routine on to its next yield once it is due: null waits a frame, WaitForSeconds
-        // waits scaled seconds. A routine ends with its object.
+        // waits scaled seconds. A routine ends when its object is destroyed or made inactive.
         static void Step(Routine routine)
         {
-            if (routine.owner.destroyed || !routines.Contains(routine)) { routines.Remove(routine); return; }
+            if (routine.owner.destroyed || !routine.owner.gameObject.activeInHierarchy || !routines.Contains(routine)) { routines.Remove(routine); return; }
             if (routine.frame == frame || Time.time < routine.until) return;
             routine.frame = frame;
             if (!routine.body.MoveNext()) { routines.Remove(routine); return; }

@@ -75,7 +75,7 @@ public class ShootingTests
         Animator thrower = Play.Find("Thrower").GetComponent<Animator>();
         Example.Do("wait 10.5");
         Assert.True(thrower.GetBool("EnemyThrow"));
-        Assert.False(Play.Find("EnemyAttackTrigger_0").activeSelf);
+        Assert.False(Play.Find("EnemyAttackTrigger_0").GetComponent<Collider>().enabled);
         Example.Do("wait 2");
         Assert.False(thrower.GetBool("EnemyThrow"));
 
