@@ -25,7 +25,7 @@ public class CharacterController : MonoBehaviour
 
     void Start()
     {
-        // The tutorial's panels or a pause may have left time stopped.
+        // A pause before a restart may have left time stopped.
         Time.timeScale = 1;
     }
 

@@ -158,6 +158,8 @@ public class TutorialPopupScript : MonoBehaviour {
 		// Records the tutorial as seen, value 1, before loading build index 3.
 		PlayerPrefs.SetInt ("tutorialCheck", tutorialCheckNum);
 
+		// The load ends wait5 with this object, so time resumes here.
+		ResumeGame ();
 		Application.LoadLevel (3);
 	}
 

@@ -33,7 +33,6 @@ public class TutorialTests
         Example.Do("click OK");
         Assert.Equal(1, PlayerPrefs.GetInt("tutorialCheck"));
         Assert.Equal(3, Play.Scene);
-        Example.Do("wait 0.1");
         Assert.Equal(1, Time.timeScale);
     }
 }
