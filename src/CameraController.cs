@@ -48,8 +48,6 @@ public class CameraController : MonoBehaviour
 
             else if (!ContinuousUpdationInCamera_z_axis)
             {
-                GameObject player = GameObject.FindGameObjectWithTag("Player");
-                Vector3 position = player.transform.position;
                 // CameraOnDead clears the flag, and for one frame x snaps back to the centre value
                 // while z is left unchanged; the flag is then set again.
                 this.gameObject.transform.position = new Vector3(3.615623f, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
@@ -87,8 +85,6 @@ public class CameraController : MonoBehaviour
 
             else if (!ContinuousUpdationInCamera_z_axis)
             {
-                GameObject player = GameObject.FindGameObjectWithTag("Player");
-                Vector3 position = player.transform.position;
                 // Here the dead-camera step pulls the camera back 6 units on z for a single frame.
                 this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z - 6f);
                 ContinuousUpdationInCamera_z_axis = true;
@@ -107,8 +103,6 @@ public class CameraController : MonoBehaviour
         }
         if (!cameraAttached)
         {
-            GameObject player = GameObject.FindGameObjectWithTag("Player");
-            Vector3 position = player.transform.position;
             this.gameObject.transform.position = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
 
         }

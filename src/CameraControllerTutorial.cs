@@ -50,8 +50,6 @@ public class CameraControllerTutorial : MonoBehaviour
             }
             else if(!ContinuousUpdationInCamera_z_axis)
             {
-                GameObject playerEri = GameObject.FindGameObjectWithTag("Player");
-                Vector3 posOfPlayer = playerEri.transform.position;
                 gameObject.transform.position = new Vector3(3.615623f, gameObject.transform.position.y, gameObject.transform.position.z);
                 ContinuousUpdationInCamera_z_axis = true;
             }
@@ -79,8 +77,6 @@ public class CameraControllerTutorial : MonoBehaviour
             }
             else if (!ContinuousUpdationInCamera_z_axis)
             {
-                GameObject playerERika = GameObject.FindGameObjectWithTag("Player");
-                Vector3 positionOfPlayer = playerERika.transform.position;
                 gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z - 6f);
                 ContinuousUpdationInCamera_z_axis = true;
             }   
@@ -97,8 +93,6 @@ public class CameraControllerTutorial : MonoBehaviour
         //APPLIED TO SHOOT CAMERA GAME SCENE
         if (!cameraAttached)
         {
-            GameObject playerERika = GameObject.FindGameObjectWithTag("Player");
-            Vector3 positionOfPlayer = playerERika.transform.position;
             gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
         }
     }

@@ -9,9 +9,8 @@ public class PauseGameOnClick : MonoBehaviour
         // Shows an interstitial advert, then stops the player by passing speed 0.
         MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
         GameObject playerErika = GameObject.FindGameObjectWithTag("Player");
-        float z = 0f;
         // The player must have a component with GameSpeedControlFunction.
-        playerErika.SendMessage("GameSpeedControlFunction", z);
+        playerErika.SendMessage("GameSpeedControlFunction", 0f);
         GamePausePanel.SetActive(true);
         SoundManager.instance.PlaybuttonSound(SoundManager.instance.buttonClick);
     }

@@ -35,7 +35,7 @@ public class RestartGameOnClick : MonoBehaviour {
         // The Player tag is looked up again every frame so that cc follows the character that
         // InstantiatingCharacter brings in after a revive; this throws if no object with that tag
         // exists.
-        cc = GameObject.FindGameObjectWithTag("Player").gameObject.GetComponent<CharacterController>();      
+        cc = GameObject.FindGameObjectWithTag("Player").GetComponent<CharacterController>();      
     }
    public void RestartGame()
     {

@@ -165,14 +165,12 @@ public class TutorialPopupScript : MonoBehaviour {
 
 	public void PauseGame ()
 	{
-		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		// Zero freezes physics and scaled waits; Update still runs every frame.
 		Time.timeScale = 0;
 	}
 
 	public void ResumeGame ()
 	{
-		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		Time.timeScale = 1;
 	}
 }
