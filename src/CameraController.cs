@@ -153,13 +153,13 @@ public class CameraController : MonoBehaviour
         cameraAttached = true;
     }
 
-    public void ChangeValueVariableLeft(bool getter)
+    public void ChangeValueVariableLeft(bool state)
     {
-        shootCameraLeftSide = getter;
+        shootCameraLeftSide = state;
     }
-    public void ChangeValueVariableRight(bool getter)
+    public void ChangeValueVariableRight(bool state)
     {
-        shootCameraRightSide = getter;
+        shootCameraRightSide = state;
     }
 
     public void ChangeCameraToPlayerTrue()
