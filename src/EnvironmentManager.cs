@@ -46,7 +46,7 @@ public class EnvironmentManager : MonoBehaviour
         globalPathLength = globalPathLength + environmentLengthZaxis[randomNumber];
 
         objectPool[objectPoolIndex].SetActive(true);
-        // Keeps at most four pieces active; spawning the fifth hides the first.
+        // Keeps at most three pieces active; spawning the fourth hides the first.
         if (objectPoolIndex >= 3)
         {
             objectPool[objectPoolIndex - 3].SetActive(false);
